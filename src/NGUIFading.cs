@@ -22,6 +22,7 @@ public class NGUIFading : MonoBehaviour
 	// Public Methods
 	public void FadeOut()
 	{
+		fadingIn = false;
 		fadingOut = true;
 	}
 	
@@ -51,7 +52,7 @@ public class NGUIFading : MonoBehaviour
 
 			fadingSprite.color = color;
 		}
-		// Checked after fade-in, so a FadeOut during a fade-in has both running in the same frame.
+		// FadeOut stops a running fade-in, so the fade-out starts from the alpha reached so far.
 		if (fadingOut)
 		{
 			color.a += Time.deltaTime / fadingTime;
