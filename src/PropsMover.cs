@@ -23,12 +23,12 @@ public class PropsMover : MonoBehaviour
 	/// Lane x positions; OnEnable picks one at random so each reuse from the pool respawns at z =
 	/// 20 in a new lane.
 	/// </summary>
-	private float[] p = new float[5] { -4,-2,0,2,4 };
+	private float[] lanes = new float[5] { -4,-2,0,2,4 };
 	
     void OnEnable()
     {
         t = transform;
-        t.position = new Vector3(p[Random.Range(0, p.Length)], 0, 20);
+        t.position = new Vector3(lanes[Random.Range(0, lanes.Length)], 0, 20);
     }
 
     void GoOut()
