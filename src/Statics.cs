@@ -135,34 +135,34 @@ public class Statics
 	/// </summary>
 	static void HandlePurchase(string id)
 	{
-		string m = Localization.Get("pok");
-		string b = "OK";
+		string title = Localization.Get("pok");
+		string button = "OK";
 		
 		switch (id)
 		{
 		case "com.brararel.aasb.double":
 		case "combrararelaasbdouble":
 			doubleCoins = true;
-			EtceteraAndroid.showAlert(m, Localization.Get("dok"), b);
+			EtceteraAndroid.showAlert(title, Localization.Get("dok"), button);
 			FlurryAndroid.logEvent("Purchase Double Ok", false);
 			break;
 		
 		case "com.brararel.aasb.noads":
 		case "combrararelaasbnoads":
 			hasAds = false;
-			EtceteraAndroid.showAlert(m, Localization.Get("noadok"), b);
+			EtceteraAndroid.showAlert(title, Localization.Get("noadok"), button);
 			FlurryAndroid.logEvent("Purchase NoAds Ok", false);
 			break;
 			
 		case "com.brararel.aasb.1500":
 		case "combrararelaasb1500":
-			EtceteraAndroid.showAlert(m, Localization.Get("ok1500"), b);
+			EtceteraAndroid.showAlert(title, Localization.Get("ok1500"), button);
 			FlurryAndroid.logEvent("Purchase 1500 Ok", false);
 			break;
 			
 		case "com.brararel.aasb.5000":
 		case "combrararelaasb5000":
-			EtceteraAndroid.showAlert(m, Localization.Get("ok5000"), b);
+			EtceteraAndroid.showAlert(title, Localization.Get("ok5000"), button);
 			FlurryAndroid.logEvent("Purchase 5000 Ok", false);
 			break;
 		}
