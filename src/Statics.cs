@@ -89,10 +89,10 @@ public class Statics
 		
 		// One-time migration of gold stored under "gold" into the Unibill balance; zeroing the key
 		// stops it being credited twice.
-		int j = PlayerPrefs.GetInt("gold", 0);
-		if (j != 0)
+		int oldGold = PlayerPrefs.GetInt("gold", 0);
+		if (oldGold != 0)
 		{
-			AddGold(j);
+			AddGold(oldGold);
 			PlayerPrefs.SetInt("gold", 0);
 		}
 		
